@@ -18,7 +18,7 @@ namespace Keysight.LORROVIK.mmWave.Configuration
         /// Fixed path under the machine-wide application data folder, shared by all users.
         /// </summary>
         string 
-            configurationFile = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + @"\Keysight\S9100A\Ciu-Configuration.xml";
+            configurationFile = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Keysight", "S9100A", "Ciu-Configuration.xml");
 
         readonly TraceLogger Logger = new TraceLogger();
 
