@@ -32,7 +32,7 @@ namespace Keysight.LORROVIK.mmWave.Configuration
 
             Logger.WriteLine(ELogLevel.Debug, $"Loading head configuration from {configurationFile}");
 
-            using (var stream = new FileStream(configurationFile, FileMode.Open))
+            using (var stream = new FileStream(configurationFile, FileMode.Open, FileAccess.Read))
             {
                 using (XmlReader reader = XmlReader.Create(stream))
                 {
